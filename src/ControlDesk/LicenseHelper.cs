@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using torneTec.InterfaceDefinitions.PlatformManagement;
+using torneTec.InterfaceDefinitions.PlatformManagement.Internal;
+namespace torneTec.PlatformManagement.ControlDesk
+{
+    public sealed class LicenseHelper : LicenseHelperBase, IPlatformManagementLicenses
+    {
+        Dictionary<object, string> licensesToCheck = new Dictionary<object, string>();
+
+        public LicenseHelper()
+        {
+            // Runs after the base constructor has built the startup set, so this entry is neither
+            // registered nor part of the startup licenses.
+            licensesToCheck.Add("ValueAccessProvider", "torneTec.ValueAccessProvider.1");
+        }
+
+        protected override Dictionary<object, string> LicensesToCheck
+        {
+            get
+            {
+                return this.licensesToCheck;
+            }
+        }
+
+        /// <summary>
+        /// Clears the product list before the base collections, so nothing is left after Dispose.
+        /// </summary>
+        protected override void CleanUp()
+        {
+            this.licensesToCheck.Clear();
+            base.CleanUp();
+        }
+    }
+}
