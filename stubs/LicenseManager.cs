@@ -1,0 +1,25 @@
+// Stand-in for the platform's license manager. It refuses every license, always: nothing
+// makes it grant one, so every check of this library answers "not licensed".
+namespace torneTec.Common.LicenseSet
+{
+    public sealed class LicenseSetFactory : ILicenseSetFactory
+    {
+        public ILicenseSet Create()
+        {
+            return new LicenseSet();
+        }
+    }
+
+    public sealed class LicenseSet : ILicenseSet
+    {
+        public bool CheckLicenses()
+        {
+            return false;
+        }
+
+        public bool IsAvailable()
+        {
+            return false;
+        }
+    }
+}
