@@ -49,11 +49,21 @@ namespace torneTec.PlatformManagement
 
     #endregion ctor
 
+    /// <summary>
+    /// One entry for each license that the license set reports; empty when it reports none
+    /// or when no license set was found.
+    /// </summary>
     public IEnumerable<ILicenseDetails> LicenseDetails
     {
       get
       {
-        return null;
+        List<ILicenseDetails> result = new List<ILicenseDetails>();
+        if (_licenseSet != null)
+        {
+          foreach (ILicense license in _licenseSet.Licenses)
+            result.Add(new LicenseDetails(license.Id, license.Name, license.RemainingDays, license.Version));
+        }
+        return result;
       }
     }
 

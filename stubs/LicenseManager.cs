@@ -1,5 +1,7 @@
 // Stand-in for the platform's license manager. It refuses every license, always: nothing
 // makes it grant one, so every check of this library answers "not licensed".
+using System.Collections.Generic;
+
 namespace torneTec.Common.LicenseSet
 {
     public sealed class LicenseSetFactory : ILicenseSetFactory
@@ -20,6 +22,11 @@ namespace torneTec.Common.LicenseSet
         public bool IsAvailable()
         {
             return false;
+        }
+
+        public IEnumerable<ILicense> Licenses
+        {
+            get { return new ILicense[0]; }
         }
     }
 }

@@ -68,6 +68,22 @@ namespace torneTec.PlatformManagement.Tests
         }
 
         [Fact]
+        public void LicenseDetailsFollowTheRegisteredStrings()
+        {
+            IPlatformManagementLicenses helper = new LicenseHelperBase();
+            helper.AddComponent("Plotter", PlotterLicense);
+            IEnumerable<ILicenseDetails> details;
+
+            Assert.Empty(helper.GetLicenseDetails(PlotterLicense));
+            Assert.Null(helper.GetLicenseDetails("torneTec.Unregistered.1"));
+
+            helper.RemoveLicenseString(PlotterLicense);
+            Assert.Equal(PlotterLicense, helper.GetLicense("Plotter", out details));
+            Assert.Null(details);
+            Assert.Empty(helper.GetLicensStrings());
+        }
+
+        [Fact]
         public void DisposeEmptiesTheHelper()
         {
             IPlatformManagementLicenses helper = new ConfigurationDesk.LicenseHelper();
