@@ -14,6 +14,7 @@ namespace torneTec.PlatformManagement.Tests
     {
         private const string CfgDeskLoaderLicense = "torneTec.LicenseManagerWrapper.1";
         private const string PlotterLicense = "torneTec.Plotter.1";
+        private const string ValueAccessProviderLicense = "torneTec.ValueAccessProvider.1";
 
         [Fact]
         public void StartupLicensesHoldWhatTheProductPutsThere()
@@ -24,6 +25,17 @@ namespace torneTec.PlatformManagement.Tests
             IPlatformManagementLicenses realTimeTestManager = new RealTimeTestManager.LicenseHelper();
             Assert.Empty(realTimeTestManager.GetLicensStrings());
             Assert.Empty(realTimeTestManager.StartupLicenses);
+        }
+
+        [Fact]
+        public void ControlDeskRegistersItsValueAccessProviderLicense()
+        {
+            IPlatformManagementLicenses helper = new ControlDesk.LicenseHelper();
+            IEnumerable<ILicenseDetails> details;
+
+            Assert.Contains(ValueAccessProviderLicense, helper.GetLicensStrings());
+            Assert.Equal(ValueAccessProviderLicense, helper.GetLicense("ValueAccessProvider", out details));
+            Assert.False(helper.IsStartupLicense(ValueAccessProviderLicense));
         }
 
         [Fact]

@@ -5,13 +5,10 @@ namespace torneTec.PlatformManagement.ControlDesk
 {
     public sealed class LicenseHelper : LicenseHelperBase, IPlatformManagementLicenses
     {
-        Dictionary<object, string> licensesToCheck = new Dictionary<object, string>();
+        Dictionary<object, string> licensesToCheck = new Dictionary<object, string>() { { "ValueAccessProvider", "torneTec.ValueAccessProvider.1" } };
 
         public LicenseHelper()
         {
-            // Runs after the base constructor has built the startup set, so this entry is neither
-            // registered nor part of the startup licenses.
-            licensesToCheck.Add("ValueAccessProvider", "torneTec.ValueAccessProvider.1");
         }
 
         protected override Dictionary<object, string> LicensesToCheck
