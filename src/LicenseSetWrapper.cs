@@ -21,7 +21,7 @@ namespace torneTec.PlatformManagement
     /// <summary>
     /// The license string this wrapper was created for.
     /// </summary>
-    private string _licenselicenseString;
+    private string _licenseString;
     /// <summary>
     /// Stays null when no factory service is found, and every check then reports false.
     /// </summary>
@@ -39,7 +39,7 @@ namespace torneTec.PlatformManagement
     public LicenseSetWrapper( string licenseString )
     {
 
-      _licenselicenseString = licenseString;
+      _licenseString = licenseString;
 
       // The service is looked up by the interface's type GUID, not by the type itself.
       ILicenseSetFactory licenseSetFactory = ServiceProviderHelper.ServiceProvider.GetService(typeof(ILicenseSetFactory).GUID) as ILicenseSetFactory;
